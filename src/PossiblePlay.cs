@@ -1,0 +1,81 @@
+using System;
+using Golf9Card.Cards;
+
+namespace Golf9Card
+{
+	/// <summary>
+	/// A candidate move at one layout cell. Sorting puts the highest Score first.
+	/// </summary>
+	public class PossiblePlay : IComparable
+	{
+		private readonly int m_nRow;
+		private readonly int m_nCol;
+		private readonly bool m_bIsFaceUp;
+		private readonly int m_nRank;
+		private int m_nScore;
+
+		public PossiblePlay(int p_nRow, int p_nCol, bool p_bFlgFaceUp, int p_nCard)
+		{
+			m_nRow = p_nRow;
+			m_nCol = p_nCol;
+			m_bIsFaceUp = p_bFlgFaceUp;
+			// Holds the card index passed in, and that index is what Layout.GetCardValue receives.
+			m_nRank = p_nCard;
+			string strCard = Card.ToCardName(m_nRank);
+		}
+
+		public bool IsFaceUp
+		{ get { return m_bIsFaceUp; } }
+
+		public int Rank
+		{ get { return m_nRank; } }
+
+		public int CardScore
+		{
+			get
+			{
+				// A face-down card's value is unknown, so it scores -1.
+				if( false == m_bIsFaceUp )
+				{
+					return -1;
+				}
+				return Layout.GetCardValue(m_nRank);
+			}
+		}
+
+		public int Score
+		{
+			get { return m_nScore; }
+			set
+			{
+				m_nScore = value;
+				string strCard = Card.ToCardName(m_nRank);
+				string strLog = string.Format(", {0}", m_nScore);
+			}
+		}
+
+		public int Row
+		{ get { return m_nRow; } }
+
+		public int Column
+		{ get { return m_nCol; } }
+
+		public override string ToString()
+		{
+			string strFaceUp = (m_bIsFaceUp ? "FaceUp" : "FaceDown");
+			return string.Format(" - RC[{0},{1}] {2} Score={3}", Row, Column, strFaceUp, Score);
+		}
+
+		public int CompareTo(object p_objRhs)
+		{
+			// Null or any other type throws ArgumentException.
+			if( !(p_objRhs is PossiblePlay) )
+			{
+				throw new ArgumentException("CompareTo() obj must be of type 'PossiblePlay'");
+			}
+			PossiblePlay playRhs = (PossiblePlay)p_objRhs;
+			// highest score sorts first
+			return -(this.Score - playRhs.Score);
+		}
+	}
+}
