@@ -160,8 +160,10 @@ namespace Golf9Card {
 						break;
 				}
 				NewBack = (CardBack) nSel;
-				// Hiding rather than closing keeps the form undisposed, so the caller can still
-				// read NewBack and IsCanceled.
+				// Setting DialogResult ends the modal ShowDialog (Hide alone leaves the owner
+				// disabled under Mono). Hiding rather than closing keeps the form undisposed, so
+				// the caller can still read NewBack and IsCanceled.
+				DialogResult = DialogResult.OK;
 				Hide();
 			}
 		}

@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using Golf9Card.Cards;
 using Microsoft.Win32;
@@ -781,6 +782,10 @@ namespace Golf9Card
 				{
 					FileStream myFileStream = File.Open(m_strFileSpec, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					SoapFormatter mySoapFormat = new SoapFormatter();
+					// Mono cannot rebuild a DateTime from SOAP; the surrogate keeps the value read.
+					SurrogateSelector ssDates = new SurrogateSelector();
+					ssDates.AddSurrogate(typeof(DateTime), new StreamingContext(StreamingContextStates.All), new KeepReadValueSurrogate());
+					mySoapFormat.SurrogateSelector = ssDates;
 					// A read failure only shows a message. The history then falls through to the
 					// empty-list branch below.
 					p_gslGameHistory = (GameScoreList) mySoapFormat.Deserialize(myFileStream);
@@ -809,6 +814,20 @@ namespace Golf9Card
 
 			// we now have a modern serializer: XML
 			GameScoreListXmlSerializer.XmlSaveGameHistory(m_gslGameHistory, p_strNewDirSpec);
+		}
+
+		// Hands back the value that the formatter has already read.
+		private class KeepReadValueSurrogate : ISerializationSurrogate
+		{
+			public void GetObjectData(Object p_objValue, SerializationInfo p_siInfo, StreamingContext p_scContext)
+			{
+				throw new NotSupportedException();
+			}
+
+			public Object SetObjectData(Object p_objValue, SerializationInfo p_siInfo, StreamingContext p_scContext, ISurrogateSelector p_ssSelector)
+			{
+				return p_objValue;
+			}
 		}
 
 		private void SaveScoreHistory()
@@ -1086,6 +1105,7 @@ namespace Golf9Card
 
 						// prep for new game
 						m_gsGameScore = new GameScore(m_oOptions.UserName, "Computer", TotalHandsInGame);
+						miFileGameScores.Enabled = true;
 						CurrentHandNumber = 1;
 						UpdateGameScores();
 
@@ -1109,6 +1129,7 @@ namespace Golf9Card
 
 		private void miFileGameScores_Click(Object p_objSender, System.EventArgs p_evArgs)
 		{
+			new ScoreCardFrm(m_gsGameScore).Show();
 		}
 
 		// best scores
@@ -1158,6 +1179,7 @@ namespace Golf9Card
 			frm.AllCardsScored = m_oOptions.AllCardsScored;
 			frm.People = m_oOptions.ListOfKnownPlayers;
 			frm.CardBacks = m_oOptions.CardBacks;
+			frm.NumberCardDecks = m_oOptions.NbrDecks;
 			frm.IsGameInProgress = m_bdBoard.InGame;
 			frm.CompPlayerSpeed = m_oOptions.CompPlayerDelayInMillSec;
 			frm.ShowDialog();
@@ -1190,6 +1212,7 @@ namespace Golf9Card
 					}
 
 					m_oOptions.UseJokers = frm.UseJokers;
+					m_oOptions.NbrDecks = frm.NumberCardDecks;
 					m_oOptions.UseCurrentPlayerAtStart = frm.UseCurrentPlayerAtStart;
 					m_oOptions.PromptForPlayerAtStart = frm.PromptForPlayerAtStart;
 					m_oOptions.SkillBeginner = frm.SkillBeginner;
@@ -1211,7 +1234,12 @@ namespace Golf9Card
 		// game rules
 		private void miHelpGameRules_Click(Object p_objSender, System.EventArgs p_evArgs)
 		{
-			System.Diagnostics.Process.Start("http://www.cardrules.example/Golf9card.htm");
+			String strRulesAddr = "http://www.cardrules.example/Golf9card.htm";
+			// Mono's Process.Start does not reach the browser for an address; xdg-open does.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", strRulesAddr);
+			else
+				System.Diagnostics.Process.Start(strRulesAddr);
 		}
 
 		// show thinking log
@@ -1944,6 +1972,17 @@ namespace Golf9Card
 			}
 
 			return retType;
+		}
+
+		// Mono repaints only direct children on Refresh, so the card panels are refreshed as well
+		public override void Refresh()
+		{
+			base.Refresh();
+			panelPilesArea.Refresh();
+			panelCompPlayerLayout.Refresh();
+			panelHumanPlayerLayout.Refresh();
+			panelCardInPlay.Refresh();
+			panelLayoutCardInPlay.Refresh();
 		}
 
 		// Update the backcolor of all owned controls

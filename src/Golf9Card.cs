@@ -151,8 +151,8 @@ namespace Golf9Card {
 
             // Jokers add two cards per deck, and the size chosen here must match the count that
             // CheckTotalsAndGripe expects.
-            Deck.DeckSize eDeckSize = m_optOptions.UseJokers ? Deck.DeckSize.DECK_WITH_JOKERS :
-                                                        Deck.DeckSize.STD_DECK;
+            Deck.DeckSize eDeckSize = m_optOptions.UseJokers ? Deck.DeckSize.WITH_JOKERS :
+                                                        Deck.DeckSize.WITHOUT_JOKERS;
             m_dkStockPile = new Deck(m_optOptions.NbrDecks, 
                                 Deck.DeckType.TYPE_STOCK, eDeckSize, m_optOptions.CardBacks);
             // The discard pile is built with the same deck count, size and backs as the stock

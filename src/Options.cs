@@ -33,6 +33,10 @@ namespace Golf9Card
 			{
 				m_arrCardBacks.Add(CardBack);
 			}
+
+			// The saved skill flags give the starting skill.
+			m_slSkill = SkillExpert ? SkillLevel.SKILL_EXPERT :
+						SkillIntermediate ? SkillLevel.SKILL_INTERMEDIATE : SkillLevel.SKILL_BEGINNER;
 		}
 
 		private static void InitializeComponent()
@@ -268,6 +272,9 @@ namespace Golf9Card
 				
 				Properties.Settings.Default.ListOfKnownPlayers.Clear();
 				Properties.Settings.Default.ListOfKnownPlayers.AddRange(strAr);
+				// Assigned back so that Save writes the changed collection (Mono saves only assigned
+				// settings).
+				Properties.Settings.Default.ListOfKnownPlayers = Properties.Settings.Default.ListOfKnownPlayers;
 			}
 		}
 
@@ -281,7 +288,15 @@ namespace Golf9Card
 
 		public ArrayList CardBacks
 		{
-			get { return m_arrCardBacks; }
+			get
+			{
+				// One entry per deck, also after the deck count has changed; Deck.Shuffle reads them.
+				while (m_arrCardBacks.Count < NbrDecks)
+					m_arrCardBacks.Add(CardBack);
+				if (m_arrCardBacks.Count > NbrDecks)
+					m_arrCardBacks.RemoveRange(NbrDecks, m_arrCardBacks.Count - NbrDecks);
+				return m_arrCardBacks;
+			}
 			set { m_arrCardBacks = value; }
 		}
 	}

@@ -15,6 +15,11 @@ namespace Golf9Card
 		//*******************************
 		public PreferencesFrm()
 		{
+			// Layout events can fire inside InitializeComponent (Mono), and pgPlayers_Layout
+			// reads both lists.
+			m_lstPeopleAr = new ArrayList();
+			m_lstCardBacksAr = new ArrayList();
+
 			//
 			// Required for Windows Form Designer support
 			//
@@ -23,7 +28,6 @@ namespace Golf9Card
 			// Starts as cancelled. Only OK or Reset clear it, and nothing in this class sets it
 			// back to true.
 			m_bIsCancelled = true;
-			m_lstPeopleAr = new ArrayList();
 
 			// insure we have "something!!!" when starting up...
 			if (m_nCardDeck == 0)
@@ -571,10 +575,13 @@ namespace Golf9Card
 		//********************************
 		private void PreferencesFrm_FormClosing(object p_objSender, FormClosingEventArgs p_fcEvArgs)
 		{
-			// we don't want to actually close this form, but just "hide" it.
-			p_fcEvArgs.Cancel = true;
-			// Cancelling the close and hiding instead keeps this one instance alive, so its fields
+			// A form shown with ShowDialog is only hidden when it closes, so the instance still
+			// lives for the caller to read; cancelling that close would leave the owner disabled.
+			if (Modal)
+				return;
+			// Shown modeless, the close is cancelled and the form hidden instead, so its fields
 			// and control values carry over to the next time it is shown.
+			p_fcEvArgs.Cancel = true;
 			this.Hide();
 
 		}	//End-Method: PreferencesFrm_FormClosing

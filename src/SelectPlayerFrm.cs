@@ -80,8 +80,9 @@ namespace Golf9Card
 
 		private void btnOK_Click(object p_objSender, System.EventArgs p_evArgs)
 		{
-			// The OK button's DialogResult already ends a modal ShowDialog. Hide also covers the
-			// double-click path.
+			// The OK button's DialogResult already ends a modal ShowDialog; the double-click path
+			// needs it set here, since Hide alone leaves the owner disabled under Mono.
+			DialogResult = DialogResult.OK;
 			Hide();
 		}
         

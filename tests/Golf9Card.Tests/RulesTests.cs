@@ -1,0 +1,130 @@
+using Golf9Card.Cards;
+using Xunit;
+using static Golf9Card.Tests.Helpers;
+
+namespace Golf9Card.Tests
+{
+	public class RulesTests
+	{
+		static int CardsInPlay(Board p_bd, int p_nInHand = 0)
+		{
+			int nCards = p_bd.GetNbrCardsInStockPile + p_bd.NbrCardsInDiscardPile + p_nInHand;
+			for (int r = 0; r < 3; r++)
+				for (int c = 0; c < 3; c++)
+				{
+					if (p_bd.GetHumanPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
+					if (p_bd.GetCompPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
+				}
+			return nCards;
+		}
+
+		[Fact]
+		public void DealUsesTheDeckCountAndJokers()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Options opt = Opt();
+				opt.NbrDecks = 1;
+				Board bd = new Board(ref opt, frm);
+				bd.BeginNewGame();
+				Assert.Equal(54 - 19, bd.GetNbrCardsInStockPile);
+				Assert.Equal(54, CardsInPlay(bd));
+
+				opt.UseJokers = false;
+				bd.BeginNewGame();
+				Assert.Equal(52 - 19, bd.GetNbrCardsInStockPile);
+				Assert.Equal(1, bd.NbrCardsInDiscardPile);
+				Assert.Equal(0, bd.HumanUpturnedCardCount);
+			}
+		}
+
+		[Fact]
+		public void ExpertComputerTurnsALineOfStartCards()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Options opt = Opt();
+				opt.Skill = Options.SkillLevel.SKILL_EXPERT;
+				Board bd = new Board(ref opt, frm);
+				bd.BeginNewGame();
+				bool[,] up = new bool[3, 3];
+				for (int r = 0; r < 3; r++)
+					for (int c = 0; c < 3; c++)
+						up[r, c] = bd.GetCompPlayerCard(r, c) >= 0;
+				bool bLine = (up[0, 0] && up[1, 1] && up[2, 2]) || (up[0, 2] && up[1, 1] && up[2, 0]);
+				for (int i = 0; i < 3; i++)
+					bLine |= (up[i, 0] && up[i, 1] && up[i, 2]) || (up[0, i] && up[1, i] && up[2, i]);
+				Assert.Equal(3, bd.CompPlayerUpturnedCardCount);
+				Assert.True(bLine);
+			}
+		}
+
+		[Fact]
+		public void ComputerTurnLosesNoCardAndPlaysToTheDiscard()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Options opt = Opt();
+				Board bd = new Board(ref opt, frm);
+				Player plyr = new Player(ref opt, ref bd, frm);
+				bd.BeginNewGame();
+				int nStock = bd.GetNbrCardsInStockPile;
+				int nTop = bd.LookAtDiscard();
+
+				plyr.TakeTurn();
+
+				Assert.Equal(162, CardsInPlay(bd));
+				Assert.True(bd.GetNbrCardsInStockPile != nStock || bd.LookAtDiscard() != nTop);
+				Assert.True(bd.CompPlayerUpturnedCardCount >= 3);
+			}
+		}
+
+		[Fact]
+		public void LayoutScoresMatchesKingsJokersAndFaceDownCards()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Options opt = Opt();
+				Layout lo = new Layout(new Board(ref opt, frm), ref opt);
+				lo.SetCard(0, 0, 24, 0);	// seven of clubs, corner
+				lo.SetCard(0, 1, 25, 0);	// seven of diamonds, side: the pair counts 0
+				lo.SetCard(1, 1, 16, 0);	// five, middle
+				Assert.Equal(5, lo.GetLayoutPoints());
+
+				lo.SetCard(1, 0, 18, 0);	// five of hearts, side: matches the middle
+				Assert.Equal(0, lo.GetLayoutPoints());
+
+				lo.SetCard(2, 2, 48, 0);	// king
+				lo.SetCard(2, 0, 52, 0);	// joker
+				Assert.Equal(-2, lo.GetLayoutPoints());
+
+				lo.SetCard(1, 2, 36, 0);	// ten, then turned face down
+				lo.FlipCard(1, 2);
+				Assert.Equal(-2, lo.GetLayoutPoints());
+				Assert.Equal(10, Layout.GetCardValue(44));	// queen
+			}
+		}
+
+		[Fact]
+		public void LowStockTakesInTheDiscardsAndKeepsTheTopDiscard()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Options opt = Opt();
+				opt.NbrDecks = 1;
+				opt.UseJokers = false;
+				Board bd = new Board(ref opt, frm);
+				bd.BeginNewGame();
+				while (bd.GetNbrCardsInStockPile >= Board.RESHUFFLE_DISCARDS_LIMIT)
+					bd.ThrowDiscard(bd.TakeNextStockCard(out int nBack), nBack);
+				int nTop = bd.LookAtDiscard();
+
+				bd.TakeNextStockCard(out int nCardBack);
+
+				Assert.Equal(nTop, bd.LookAtDiscard());
+				Assert.True(bd.GetNbrCardsInStockPile > Board.RESHUFFLE_DISCARDS_LIMIT);
+				Assert.Equal(52, CardsInPlay(bd, 1));
+			}
+		}
+	}
+}
