@@ -31,11 +31,7 @@ namespace Golf9Card
 			InitializeComponent();
 
 			// best (lowest) winning total first
-			List<GameScore> lstGames = new List<GameScore>();
-			foreach (GameScore gsGame in p_gslGameHistory.GameScores)
-			{
-				lstGames.Add(gsGame);
-			}
+			List<GameScore> lstGames = new List<GameScore>(p_gslGameHistory.GameScores);
 			lstGames.Sort((gsLhs, gsRhs) => gsLhs.WinningScore.CompareTo(gsRhs.WinningScore));
 
 			foreach (GameScore gsGame in lstGames)

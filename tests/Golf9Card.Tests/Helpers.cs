@@ -101,6 +101,19 @@ namespace Golf9Card.Tests
 			});
 		}
 
+		// Cards in the stock, the discard pile and both layouts, and any held in hand
+		public static int CardsInPlay(Board p_bd, int p_nInHand = 0)
+		{
+			int nCards = p_bd.GetNbrCardsInStockPile + p_bd.NbrCardsInDiscardPile + p_nInHand;
+			for (int r = 0; r < 3; r++)
+				for (int c = 0; c < 3; c++)
+				{
+					if (p_bd.GetHumanPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
+					if (p_bd.GetCompPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
+				}
+			return nCards;
+		}
+
 		public static T Opened<T>() where T : Form
 		{
 			foreach (Form frm in Application.OpenForms)

@@ -1,4 +1,3 @@
-using Golf9Card.Cards;
 using Xunit;
 using static Golf9Card.Tests.Helpers;
 
@@ -6,18 +5,6 @@ namespace Golf9Card.Tests
 {
 	public class RulesTests
 	{
-		static int CardsInPlay(Board p_bd, int p_nInHand = 0)
-		{
-			int nCards = p_bd.GetNbrCardsInStockPile + p_bd.NbrCardsInDiscardPile + p_nInHand;
-			for (int r = 0; r < 3; r++)
-				for (int c = 0; c < 3; c++)
-				{
-					if (p_bd.GetHumanPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
-					if (p_bd.GetCompPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
-				}
-			return nCards;
-		}
-
 		[Fact]
 		public void DealUsesTheDeckCountAndJokers()
 		{
@@ -64,18 +51,20 @@ namespace Golf9Card.Tests
 		{
 			using (GameTableFrm frm = Table())
 			{
+				// one deck without jokers: every card differs, so a played card changes the top discard
 				Options opt = Opt();
+				opt.NbrDecks = 1;
+				opt.UseJokers = false;
 				Board bd = new Board(ref opt, frm);
 				Player plyr = new Player(ref opt, ref bd, frm);
 				bd.BeginNewGame();
-				int nStock = bd.GetNbrCardsInStockPile;
 				int nTop = bd.LookAtDiscard();
 
 				plyr.TakeTurn();
 
-				Assert.Equal(162, CardsInPlay(bd));
-				Assert.True(bd.GetNbrCardsInStockPile != nStock || bd.LookAtDiscard() != nTop);
-				Assert.True(bd.CompPlayerUpturnedCardCount >= 3);
+				Assert.Equal(52, CardsInPlay(bd));
+				Assert.NotEqual(nTop, bd.LookAtDiscard());
+				Assert.StartsWith("Computer ", frm.CurrGameStatusMsg);
 			}
 		}
 

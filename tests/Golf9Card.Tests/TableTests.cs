@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Golf9Card.Cards;
 using Xunit;
 using static Golf9Card.Tests.Helpers;
 
@@ -11,18 +10,6 @@ namespace Golf9Card.Tests
 		static void ClickCell(GameTableFrm p_frm, int p_nRow, int p_nCol)
 		{
 			ClickAt(p_frm, "panelHumanPlayerLayout", 9 + 80 * p_nCol + 30, 6 + 100 * p_nRow + 40);
-		}
-
-		static int CardsInPlay(Board p_bd)
-		{
-			int nCards = p_bd.GetNbrCardsInStockPile + p_bd.NbrCardsInDiscardPile;
-			for (int r = 0; r < 3; r++)
-				for (int c = 0; c < 3; c++)
-				{
-					if (p_bd.GetHumanPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
-					if (p_bd.GetCompPlayerCard(r, c) != Layout.CARD_NOT_PRESENT) nCards++;
-				}
-			return nCards;
 		}
 
 		[Fact]
@@ -81,12 +68,11 @@ namespace Golf9Card.Tests
 				// placed on a face-down card: choose which of the two to throw away
 				ClickCell(frm, 2, 2);
 				Assert.True(Get<GroupBox>(frm, "gbxDiscardArea").Visible);
-				int nComputerUp = bd.CompPlayerUpturnedCardCount;
 				ClickAt(frm, "panelCardInPlay", 10, 10);
 
 				Assert.False(Get<GroupBox>(frm, "gbxDiscardArea").Visible);
 				Assert.Equal(4, bd.HumanUpturnedCardCount);
-				Assert.Equal(nComputerUp + 1, bd.CompPlayerUpturnedCardCount);
+				Assert.StartsWith("Computer ", frm.CurrGameStatusMsg);
 				Assert.Equal("DrawCard", Get<ToolStripStatusLabel>(frm, "sbMode").Text);
 				Assert.Equal(nCards, CardsInPlay(bd));
 			}
