@@ -636,6 +636,9 @@ namespace Golf9Card
 			// UpdateBackgroundColor, UpdateCardCounts and the status labels.
 			InitializeComponent();
 
+			// Hold the window at the size it has after scaling to the platform's font.
+			MinimumSize = MaximumSize = Size;
+
 			// Create window objects
 			m_dlgThinkingLog = new ShowThinkingFrm();
 

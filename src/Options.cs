@@ -49,7 +49,11 @@ namespace Golf9Card
 				if (Properties.Settings.Default.UpgradeRequired)
 				{
 					// Make sure calls to Settings are done in the next statement.
-					Properties.Settings.Default.Upgrade();
+					// Mono's Upgrade writes the unread settings as empty; Reset writes the defaults.
+					if (Environment.OSVersion.Platform == PlatformID.Unix)
+						Properties.Settings.Default.Reset();
+					else
+						Properties.Settings.Default.Upgrade();
 					Properties.Settings.Default.Reload();
 
 					// flag no more upgrade required on restart.

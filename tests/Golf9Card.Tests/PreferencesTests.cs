@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Golf9Card.Cards;
 using Xunit;
@@ -78,6 +80,23 @@ namespace Golf9Card.Tests
 				Assert.Equal(5, Opt().NbrDecks);
 				Assert.Equal(5 * 54 - 19, Get<Board>(frm, "m_bdBoard").GetNbrCardsInStockPile);
 			}
+		}
+
+		[Fact]
+		public void FirstStartSavesTheDefaults()
+		{
+			// Nothing saved yet: the test host's user.config removed
+			Settings();
+			string strDataDir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			foreach (string strFile in Directory.GetFiles(strDataDir, "user.config", SearchOption.AllDirectories))
+				if (strFile.Contains("Golf9Card.Tests"))
+					File.Delete(strFile);
+			Properties.Settings.Default.Reload();
+
+			Options opt = Opt();
+			Assert.Equal("Human Player", opt.UserName);
+			Assert.Equal(Color.Green, opt.BoardColor);
+			Assert.DoesNotContain("", opt.ListOfKnownPlayers.ToArray());
 		}
 
 		[Fact]

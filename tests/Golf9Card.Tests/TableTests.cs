@@ -24,6 +24,16 @@ namespace Golf9Card.Tests
 		}
 
 		[Fact]
+		public void TableIsHeldAtItsScaledSize()
+		{
+			using (GameTableFrm frm = Table())
+			{
+				Assert.True(frm.MaximumSize.Width >= frm.Width && frm.MaximumSize.Height >= frm.Height,
+					frm.MaximumSize + " cuts off " + frm.Size);
+			}
+		}
+
+		[Fact]
 		public void NewGameDealsAndRepaintsTheCardPanels()
 		{
 			using (GameTableFrm frm = Table())
