@@ -121,8 +121,10 @@ namespace Golf9Card
 			set
 			{
 				m_hsScoresAr = value;
-				// Every deserialized hand counts as scored, so totals cover the whole array.
-				m_nNbrHandsScored = m_hsScoresAr.Length;
+				// Hands are scored in order, so the deserialized hands up to the first empty slot
+				// (a game ended early) count as scored, and totals cover those.
+				int nFirstUnscored = Array.IndexOf(m_hsScoresAr, null);
+				m_nNbrHandsScored = nFirstUnscored < 0 ? m_hsScoresAr.Length : nFirstUnscored;
 			}
 		}
 

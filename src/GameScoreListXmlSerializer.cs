@@ -46,9 +46,15 @@ namespace Golf9Card
 			xrsSettings.DtdProcessing = DtdProcessing.Prohibit;
 			xrsSettings.XmlResolver = null;
 			XmlReader   xr		= XmlReader.Create(fs, xrsSettings);
-			p_gslGameHistory	= (GameScoreList) xsSerializer.Deserialize(xr);
-			xr.Close();
-			fs.Close();
+			try
+			{
+				p_gslGameHistory	= (GameScoreList) xsSerializer.Deserialize(xr);
+			}
+			finally
+			{
+				xr.Close();
+				fs.Close();
+			}
 		}
 
 		protected static void XmlSerializerUnknownNode(object p_objSender, XmlNodeEventArgs p_xnEvArgs)

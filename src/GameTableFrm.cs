@@ -781,9 +781,10 @@ namespace Golf9Card
 
 			if (!bNotExists)
 			{
+				FileStream myFileStream = null;
 				try
 				{
-					FileStream myFileStream = File.Open(m_strFileSpec, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+					myFileStream = File.Open(m_strFileSpec, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					SoapFormatter mySoapFormat = new SoapFormatter();
 					// Mono cannot rebuild a DateTime from SOAP; the surrogate keeps the value read.
 					SurrogateSelector ssDates = new SurrogateSelector();
@@ -792,11 +793,15 @@ namespace Golf9Card
 					// A read failure only shows a message. The history then falls through to the
 					// empty-list branch below.
 					p_gslGameHistory = (GameScoreList) mySoapFormat.Deserialize(myFileStream);
-					myFileStream.Close();
 				}
 				catch (System.Exception exc)
 				{
 					MessageBox.Show(exc.Message + "\n\nTo fix: simply remove Scores.xml and rerun game.\n\n\tScores.xml is located at:\n" + m_strFileSpec, "ERROR Reloading Game Scores", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				finally
+				{
+					if (myFileStream != null)
+						myFileStream.Close();
 				}
 			}
 
@@ -1100,6 +1105,9 @@ namespace Golf9Card
 					{
 						TotalHandsInGame = dlgHands.NumberOfHandsToPlay;
 						NumberHandsPlayed = 0;
+						// buttons left from an ended hand of the old game
+						btnShowCards.Visible = false;
+						btnDealHand.Visible = false;
 						m_bdBoard.BeginNewGame();
 						UpdateCardCounts();
 						CurrGameStatusMsg = "Please turn over three cards to start the Game";
@@ -1708,10 +1716,10 @@ namespace Golf9Card
 			if (m_bdBoard != null)
 			{
 				string strDiscard;
-				// In the placing phases, clicking the drawn card discards it and leaves the layout
-				// unchanged.
-				if ((CurrGamePhase == GamePhase.PLAYER_PLACES_CARD) ||
-					(CurrGamePhase == GamePhase.PLAYER_PLACES_LAST_CARD))
+				// In the placing phases, clicking a card drawn from the stock discards it and leaves
+				// the layout unchanged; a card taken from the discard pile must be placed.
+				if (((CurrGamePhase == GamePhase.PLAYER_PLACES_CARD) ||
+					(CurrGamePhase == GamePhase.PLAYER_PLACES_LAST_CARD)) && !UsingDiscard)
 				{
 					// THE SELECTED CARD
 					m_bdBoard.ThrowDiscard(SelectedCard, SelectedCardBack);
@@ -1738,7 +1746,7 @@ namespace Golf9Card
 				}
 				else
 				{
-					// Clicks in any other phase are ignored, so the computer does not take a turn.
+					// Other clicks are ignored, so the computer does not take a turn.
 					return;
 				}
 				ComputerTakesTurn();

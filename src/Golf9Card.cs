@@ -302,7 +302,7 @@ namespace Golf9Card {
             int nCardCt = m_dkDiscardPile.NumberOfCards - 1;
             int nCardBack;
             int nTopCard= m_dkDiscardPile.GetNextCard(out nCardBack);  
-            for (int n=1; n < nCardCt; n++) {  // count from 1 to remove Tuck under cards
+            for (int n=0; n < nCardCt; n++) {
                 int nCardBack2;
                 int nCard = m_dkDiscardPile.GetNextCard(out nCardBack2);
                 m_dkStockPile.PutCard(nCard,nCardBack2);

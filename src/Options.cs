@@ -33,10 +33,6 @@ namespace Golf9Card
 			{
 				m_arrCardBacks.Add(CardBack);
 			}
-
-			// The saved skill flags give the starting skill.
-			m_slSkill = SkillExpert ? SkillLevel.SKILL_EXPERT :
-						SkillIntermediate ? SkillLevel.SKILL_INTERMEDIATE : SkillLevel.SKILL_BEGINNER;
 		}
 
 		private static void InitializeComponent()
@@ -207,7 +203,9 @@ namespace Golf9Card
 	
 		public SkillLevel Skill
 		{
-			get { return m_slSkill; }
+			// Read from the stored flags, so the skill follows the saved settings and a reset.
+			get { return SkillExpert ? SkillLevel.SKILL_EXPERT :
+						SkillIntermediate ? SkillLevel.SKILL_INTERMEDIATE : SkillLevel.SKILL_BEGINNER; }
 			// Each case sets exactly one of the three stored flags, so at most one skill flag is
 			// true in the settings.
 			set
@@ -248,10 +246,12 @@ namespace Golf9Card
 		{
 			get { 
 				// The getter returns a new copy each time, so changing the returned list does not
-				// alter the settings until it is assigned back.
+				// alter the settings until it is assigned back. A null stored collection reads as
+				// an empty list.
 				ArrayList arrPlayers = new ArrayList();
 
-				foreach (string sPlayerName in Properties.Settings.Default.ListOfKnownPlayers)
+				foreach (string sPlayerName in Properties.Settings.Default.ListOfKnownPlayers ??
+				                               new System.Collections.Specialized.StringCollection())
 				{
 					arrPlayers.Add(sPlayerName);
 				}

@@ -25,8 +25,8 @@ namespace Golf9Card
 			//
 			InitializeComponent();
 
-			// Starts as cancelled. Only OK or Reset clear it, and nothing in this class sets it
-			// back to true.
+			// Starts as cancelled, and each showing starts so again (VisibleChanged). Only OK or
+			// Reset clear it.
 			m_bIsCancelled = true;
 
 			// insure we have "something!!!" when starting up...
@@ -80,8 +80,8 @@ namespace Golf9Card
 				lstUserNames.Items.Add(PlayerName);
 
 			m_lstCardBacksAr = new ArrayList(NumberCardDecks);
-			for(int i=0; i<m_lstCardBacksAr.Count;i++)
-				m_lstCardBacksAr[i] = (int)m_cbCardBack;
+			for(int i=0; i<NumberCardDecks;i++)
+				m_lstCardBacksAr.Add((int)m_cbCardBack);
 
 			ConfigureInProgressSensativeControls(m_bIsGameInProgress);
 
@@ -340,8 +340,7 @@ namespace Golf9Card
 					btnDeletePlayer.Enabled = true;
 
 				// Set-as-current is enabled only for a name other than the current one.
-				if (PlayerName != lstUserNames.Items[lstUserNames.SelectedIndex].ToString())
-					btnSetAsCurrPlayer.Enabled = true;
+				btnSetAsCurrPlayer.Enabled = PlayerName != lstUserNames.Items[lstUserNames.SelectedIndex].ToString();
 			}
 			else
 			{
@@ -551,6 +550,7 @@ namespace Golf9Card
 				Control c = (Control)p_objSender;
 				c.Parent.Invalidate(true);
 			}	//End-If:
+			cardChooser.Dispose();
 
 		}	//End-Method: btnChangeCardBack_Click
 
@@ -585,6 +585,18 @@ namespace Golf9Card
 			this.Hide();
 
 		}	//End-Method: PreferencesFrm_FormClosing
+
+		//********************************
+		private void PreferencesFrm_VisibleChanged(object p_objSender, EventArgs p_evArgs)
+		{
+			// A hidden dialog shown again must not report the choice made at its last showing.
+			if (Visible)
+			{
+				m_bIsCancelled = true;
+				m_bIsResetRequested = false;
+			}
+
+		}	//End-Method: PreferencesFrm_VisibleChanged
 
 		#endregion	//EVENTS
 
@@ -1273,6 +1285,7 @@ namespace Golf9Card
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "9-Card Golf Preferences";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PreferencesFrm_FormClosing);
+			this.VisibleChanged += new System.EventHandler(this.PreferencesFrm_VisibleChanged);
 			this.tabControl1.ResumeLayout(false);
 			this.pgPlayers.ResumeLayout(false);
 			this.groupBox3.ResumeLayout(false);

@@ -36,7 +36,9 @@ public class Card : IDisposable {
     /// </summary>
     internal const int BORDER_MASK = 0x00FFFFFF;
     /// <summary>MODE -- 0="rank collated" 1="suit collated" cards.dll mode</summary>
-    static   int s_nMode;
+    // The mode is static, so it is shared by every Card instance and by all the static index
+    // conversions.
+    static   int s_nMode = 0; // U.S.A.
     #endregion //-----Data Members--------
 
     /// <summary>
@@ -58,9 +60,6 @@ public class Card : IDisposable {
     void Init() {
         int nCardWidth = DEFAULT_WIDTH;
         int nCardHeight = DEFAULT_HEIGHT;
-        // The mode is static, so it is shared by every Card instance and by all the static index
-        // conversions.
-        s_nMode = 0; // U.S.A.
         // cdtInit can change the width and height passed by ref. The local copies keep the
         // constants unchanged.
         bool bReturn = CardsDLL.cdtInit(ref nCardWidth, ref nCardHeight);
@@ -93,8 +92,8 @@ public class Card : IDisposable {
     }
     /// <summary>Last call must be to Term</summary>
     ~Card() {
-        // Called from the finalizer with false, so the Graphics object is not touched; only the
-        // HDC release and cdtTerm run.
+        // Called from the finalizer with false, so the Graphics object is not touched; only
+        // cdtTerm runs.
         Dispose(false);
     }
     
@@ -108,7 +107,7 @@ public class Card : IDisposable {
         if (!m_bDisposed) {
             // The HDC must be released before the Graphics object is disposed; otherwise GDI+
             // still treats the surface as locked.
-            if (m_grSurface != null && m_hGraphicsDC != IntPtr.Zero) {
+            if (p_bDisposing && m_grSurface != null && m_hGraphicsDC != IntPtr.Zero) {
                 m_grSurface.ReleaseHdc(m_hGraphicsDC);
                 m_hGraphicsDC = IntPtr.Zero;
             }
@@ -183,17 +182,17 @@ public class Card : IDisposable {
         EnsureDC();
         CardRank eRank = RankFromCardIndex(p_nCardIndex);
         if (eRank == CardRank.Joker) {
-            // In rank-collated mode the two jokers are 52 and 53. Only 52 gets the first joker
-            // image; every other joker index gets the second.
-            if (p_nCardIndex == 52) {
+            // The two jokers are 52 and 53 in rank-collated mode, 53 and 54 in suit-collated mode.
+            // The first gets the first joker image; the other gets the second.
+            if (p_nCardIndex == 52 + s_nMode) {
                 DrawCustomCard(m_bmJokerFace52, p_ptTopLeft);
             } else {
                 DrawCustomCard(m_bmJokerFace53, p_ptTopLeft);
             }
         } else {
-            // Ordinary faces go straight to cdtDraw with the current mode, which tells the library
-            // how to read the index.
-            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, p_nCardIndex, s_nMode, BORDER_MASK);
+            // The library reads every index rank-collated, and its fifth argument is the draw
+            // mode: 0 draws the face.
+            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, (int) eRank * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
         }
     } // DrawCard
 
@@ -296,7 +295,7 @@ public class Card : IDisposable {
             Size szCard = new Size(p_ptBottomRight.X - p_ptTopLeft.X, // W/L
                                    p_ptBottomRight.Y - p_ptTopLeft.Y);
             m_bLastReturnValue = CardsDLL.cdtDrawExt(m_hGraphicsDC, p_ptTopLeft.X, 
-                p_ptTopLeft.Y, szCard.Width, szCard.Height, p_nCardIndex,  s_nMode, BORDER_MASK);
+                p_ptTopLeft.Y, szCard.Width, szCard.Height, (int) eRank * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
         }
     } // DrawExtrudedCard
 
@@ -379,7 +378,8 @@ public class Card : IDisposable {
             IntPtr bmOffScreenDC = IntPtr.Zero;
             try {
                 bmOffScreenDC = grOffScreenBitmap.GetHdc();
-                m_bLastReturnValue = CardsDLL.cdtDraw(bmOffScreenDC, p_ptTopLeft.X, p_ptTopLeft.Y, p_nCardIndex, s_nMode, BORDER_MASK);
+                m_bLastReturnValue = CardsDLL.cdtDraw(bmOffScreenDC, p_ptTopLeft.X, p_ptTopLeft.Y, s_nMode == 0 ? p_nCardIndex :
+                    (int) RankFromCardIndex(p_nCardIndex) * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
             } finally {
                 if (bmOffScreenDC != IntPtr.Zero) {
                     grOffScreenBitmap.ReleaseHdc(bmOffScreenDC);
@@ -430,7 +430,7 @@ public class Card : IDisposable {
             case 0: // RankCollated = 0
                 // 1..52 for all 13 ranks of each of the 4 suits [+ 2 for jokers if using them]
                 if (p_crRank == CardRank.Joker) {
-                    nIndex = 52 + ((int) p_csSuit % 1);
+                    nIndex = 52 + ((int) p_csSuit % 2);
                 } else { 
                     // Rank-collated: four suits per rank. Example: rank 1, suit 2 gives 1 * 4 + 2
                     // = 6.
@@ -444,7 +444,7 @@ public class Card : IDisposable {
                 //		"AH", "2H", ..."KH",
                 //		"AS", "2S", ..."KS"
                 if (p_crRank == CardRank.Joker) {
-                    nIndex = 53 + ((int) p_csSuit % 1);
+                    nIndex = 53 + ((int) p_csSuit % 2);
                 } else { 
                     // Suit-collated: thirteen ranks per suit, starting at 1. Example: rank 0, suit
                     // 1 gives 1 + 0 + 13 = 14.

@@ -117,9 +117,9 @@ namespace Golf9Card.Cards
         #endregion
 
         /// <summary>
-        /// Scatters the first NumberOfCards entries into random free slots, keeping each card with
-        /// its back, then rewinds to slot 0. It needs at least one card, because the do-while body
-        /// draws before the count is tested.
+        /// Scatters the NumberOfCards undealt entries into random free slots from slot 0, keeping
+        /// each card with its back, then rewinds to slot 0. It needs at least one card, because the
+        /// do-while body draws before the count is tested.
         /// </summary>
         public void ShuffleRemaining()
         {
@@ -143,8 +143,8 @@ namespace Golf9Card.Cards
                 int nR = rnd.Next(0, NumberOfCards);
                 if (!bUsedAr[nR])
                 {
-                    ntemp_nCardsAr[nR] = m_nCardsAr[i];
-                    ntemp_nCardBacksAr[nR] = m_nCardBacksAr[i];
+                    ntemp_nCardsAr[nR] = m_nCardsAr[m_nCurrCardIdx + i];
+                    ntemp_nCardBacksAr[nR] = m_nCardBacksAr[m_nCurrCardIdx + i];
                     i++;
                     bUsedAr[nR] = true;
                     nCardsRemaining--;
@@ -289,14 +289,16 @@ namespace Golf9Card.Cards
                 throw new IndexOutOfRangeException("attempted to restock a Discard Pile!");
             }
 
-            // Restocking an emptied stock restarts dealing from slot 0, so the appended cards are
-            // dealt in the order they were put.
-            if (NumberOfCards == 0)
+            // Restocking moves the undealt cards down to slot 0 and restarts dealing there, so the
+            // appended cards are dealt after them, in the order they were put.
+            if (m_nCurrCardIdx > 0)
             {
+                Array.Copy(m_nCardsAr, m_nCurrCardIdx, m_nCardsAr, 0, NumberOfCards);
+                Array.Copy(m_nCardBacksAr, m_nCurrCardIdx, m_nCardBacksAr, 0, NumberOfCards);
                 m_nCurrCardIdx = 0;
             }
 
-            // Cards are appended after the last counted one; at most NumberOfCardsInDeck *
+            // Cards are appended after the last undealt one; at most NumberOfCardsInDeck *
             // NumberOfDecks fit.
             m_nCardsAr[NumberOfCards] = p_nCardIdx;
             m_nCardBacksAr[NumberOfCards] = p_nCardBack;

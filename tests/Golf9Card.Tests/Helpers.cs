@@ -122,8 +122,8 @@ namespace Golf9Card.Tests
 			return null;
 		}
 
-		// Runs the action, and answers the dialog of type T that it opens
-		public static void Answer<T>(Action p_action, Action<T> p_answer) where T : Form
+		// Runs the action, and answers the dialog of type T (named p_strType, if given) that it opens
+		public static void Answer<T>(Action p_action, Action<T> p_answer, string p_strType = null) where T : Form
 		{
 			bool bAnswered = false;
 			Timer timer = new Timer { Interval = 50 };
@@ -131,7 +131,7 @@ namespace Golf9Card.Tests
 			{
 				foreach (Form frm in Application.OpenForms)
 				{
-					if (frm is T && frm.Visible && !bAnswered)
+					if (frm is T && frm.Visible && !bAnswered && (p_strType == null || frm.GetType().Name == p_strType))
 					{
 						bAnswered = true;
 						timer.Stop();
@@ -143,7 +143,13 @@ namespace Golf9Card.Tests
 			timer.Start();
 			p_action();
 			timer.Stop();
-			Assert.True(bAnswered, typeof(T).Name + " was not shown");
+			Assert.True(bAnswered, (p_strType ?? typeof(T).Name) + " was not shown");
+		}
+
+		// Runs the action, and answers the message box that it shows (a form of its own in Mono)
+		public static void AnswerMessageBox(Action p_action, DialogResult p_drAnswer)
+		{
+			Answer<Form>(p_action, frm => frm.DialogResult = p_drAnswer, "MessageBoxForm");
 		}
 	}
 }

@@ -61,6 +61,13 @@ namespace Golf9Card.Tests
 				Assert.Equal("Ann", Get<GroupBox>(frm, "gbxHumanLayout").Text);
 				Assert.Equal(Color.Green, Opt().BoardColor);
 			}
+			// shown again after an OK, the dialog reports the Cancel
+			using (PreferencesFrm dlg = new PreferencesFrm())
+			{
+				Answer<PreferencesFrm>(() => dlg.ShowDialog(), d => Press(d, "btnOK"));
+				Answer<PreferencesFrm>(() => dlg.ShowDialog(), d => Press(d, "btnCancel"));
+				Assert.True(dlg.WasCancelled);
+			}
 		}
 
 		[Fact]
@@ -69,14 +76,17 @@ namespace Golf9Card.Tests
 			using (GameTableFrm frm = Table())
 			{
 				Properties.Settings.Default.NumberDecks = 2;
+				int nBacks = 0;
 				Answer<PreferencesFrm>(() => Menu(frm, "miEditPreferences"), dlg =>
 				{
 					Assert.Equal(2, dlg.NumberCardDecks);
+					nBacks = dlg.CardBacks.Count;
 					dlg.NumberCardDecks = 5;
 					Press(dlg, "btnOK");
 				});
 				NewGame(frm, 9);
 
+				Assert.Equal(2, nBacks);
 				Assert.Equal(5, Opt().NbrDecks);
 				Assert.Equal(5 * 54 - 19, Get<Board>(frm, "m_bdBoard").GetNbrCardsInStockPile);
 			}
@@ -106,7 +116,11 @@ namespace Golf9Card.Tests
 			Properties.Settings.Default.IsBeginner = false;
 			Properties.Settings.Default.IsIntermediate = true;
 			Properties.Settings.Default.Save();
-			Assert.Equal(Options.SkillLevel.SKILL_INTERMEDIATE, Opt().Skill);
+			Options opt = Opt();
+			Assert.Equal(Options.SkillLevel.SKILL_INTERMEDIATE, opt.Skill);
+
+			opt.ResetToDefaultsAndSave();
+			Assert.Equal(Options.SkillLevel.SKILL_BEGINNER, opt.Skill);
 		}
 
 		[Fact]
@@ -117,6 +131,10 @@ namespace Golf9Card.Tests
 			opt.Save();
 			Properties.Settings.Default.Reload();
 			Assert.Equal(new object[] { "Ann", "Bob" }, Opt().ListOfKnownPlayers.ToArray());
+
+			// nothing stored: no names
+			Properties.Settings.Default.ListOfKnownPlayers = null;
+			Assert.Empty(opt.ListOfKnownPlayers);
 		}
 
 		[Fact]

@@ -1,3 +1,7 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Golf9Card.Cards;
 using Xunit;
 using static Golf9Card.Tests.Helpers;
 
@@ -113,6 +117,22 @@ namespace Golf9Card.Tests
 				Assert.Equal(nTop, bd.LookAtDiscard());
 				Assert.True(bd.GetNbrCardsInStockPile > Board.RESHUFFLE_DISCARDS_LIMIT);
 				Assert.Equal(52, CardsInPlay(bd, 1));
+				// no card lies in the stock and the discard pile twice
+				List<int> lstCards = new List<int>();
+				foreach (Deck dk in new[] { Get<Deck>(bd, "m_dkStockPile"), Get<Deck>(bd, "m_dkDiscardPile") })
+					while (dk.NumberOfCards > 0)
+						lstCards.Add(dk.GetNextCard(out int nBack));
+				Assert.Equal(lstCards.Count, lstCards.Distinct().Count());
+
+				// the dealt cards stay out when the rest of a stock is shuffled
+				Deck dkStock = new Deck(1, Deck.DeckType.TYPE_STOCK, Deck.DeckSize.WITHOUT_JOKERS, new ArrayList { 57 });
+				List<int> lstDealt = new List<int>();
+				for (int i = 0; i < 40; i++)
+					lstDealt.Add(dkStock.GetNextCard(out int nBack));
+				dkStock.ShuffleRemaining();
+				while (dkStock.NumberOfCards > 0)
+					lstDealt.Add(dkStock.GetNextCard(out int nBack));
+				Assert.Equal(52, lstDealt.Distinct().Count());
 			}
 		}
 	}

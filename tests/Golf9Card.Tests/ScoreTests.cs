@@ -40,12 +40,17 @@ namespace Golf9Card.Tests
 			Directory.CreateDirectory(strDir);
 			GameScoreList gsl = new GameScoreList();
 			gsl.ReportGameFinish(Game(2, 12, 20, 3, -2));
+			// a game ended after one of its three hands
+			GameScore gsEnded = Game(3, 5, 6);
+			gsEnded.ForceGameEnd();
+			gsl.ReportGameFinish(gsEnded);
 
 			GameScoreListXmlSerializer.XmlSaveGameHistory(gsl, strDir);
 			Assert.True(GameScoreListXmlSerializer.XmlGameHistoryExists(strDir));
 			GameScoreListXmlSerializer.XmlLoadGameHistory(out GameScoreList gslRead, strDir);
 
-			Assert.Equal(1, gslRead.Count);
+			Assert.Equal(2, gslRead.Count);
+			Assert.Equal(6, gslRead[1].LosingScore);
 			Assert.Equal("Ann vs. Computer", gslRead[0].Players);
 			Assert.Equal(3, gslRead[0].HandScore(1, GameScore.PlayerId.PLAYER_1));
 			Assert.Equal(18, gslRead[0].LosingScore);

@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Windows.Forms;
+using Golf9Card.Cards;
 using Xunit;
 using static Golf9Card.Tests.Helpers;
 
@@ -53,6 +55,30 @@ namespace Golf9Card.Tests
 				Assert.Equal("1 of 9", Get<ToolStripStatusLabel>(frm, "sbHands").Text);
 				Assert.True(Get<ToolStripMenuItem>(frm, "miFileGameScores").Enabled);
 				Assert.True(nPaints > 0, "the human's cards were not repainted");
+
+				// a face is drawn as that face also when suit-collated: 27 is the Ace of Hearts
+				Card cd = Get<Card>(frm, "m_cdCardLibrary");
+				using (Bitmap bm = new Bitmap(Card.DEFAULT_WIDTH, Card.DEFAULT_HEIGHT))
+				using (Graphics gr = Graphics.FromImage(bm))
+				{
+					try
+					{
+						cd.Mode = 1;
+						cd.Begin(gr);
+						cd.DrawCard(new Point(0, 0), 27);
+						cd.End();
+					}
+					finally
+					{
+						cd.Mode = 0;
+					}
+					bool bRedInk = false;
+					for (int x = 0; x < bm.Width; x++)
+						for (int y = 0; y < bm.Height / 3; y++)
+							bRedInk |= bm.GetPixel(x, y).R > 150 && bm.GetPixel(x, y).G < 80;
+					Assert.Equal(Color.White.ToArgb(), bm.GetPixel(35, 80).ToArgb());
+					Assert.True(bRedInk, "not the Ace of Hearts");
+				}
 			}
 		}
 
@@ -105,6 +131,21 @@ namespace Golf9Card.Tests
 				Assert.Equal("2 of 2", Get<ToolStripStatusLabel>(frm, "sbHands").Text);
 				Assert.Equal(0, bd.HumanUpturnedCardCount);
 				Assert.Equal(3, bd.CompPlayerUpturnedCardCount);
+
+				// the hand ends with cards face down: Show Cards stands ready until a new game
+				ClickCell(frm, 0, 0);
+				ClickCell(frm, 0, 1);
+				ClickCell(frm, 0, 2);
+				for (int i = 0; i < 300 && Get<ToolStripStatusLabel>(frm, "sbMode").Text != "Ended"; i++)
+				{
+					ClickAt(frm, "panelPilesArea", 30, 60);
+					ClickAt(frm, "panelCardInPlay", 10, 10);
+				}
+				Assert.True(Get<Button>(frm, "btnShowCards").Visible);
+				AnswerMessageBox(() => NewGame(frm, 9), DialogResult.Yes);
+				Assert.Equal("1 of 9", Get<ToolStripStatusLabel>(frm, "sbHands").Text);
+				Assert.False(Get<Button>(frm, "btnShowCards").Visible);
+				Assert.False(Get<Button>(frm, "btnDealHand").Visible);
 			}
 		}
 
