@@ -192,7 +192,7 @@ public class Card : IDisposable {
         } else {
             // The library reads every index rank-collated, and its fifth argument is the draw
             // mode: 0 draws the face.
-            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, (int) eRank * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
+            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, ToLibraryIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
         }
     } // DrawCard
 
@@ -295,7 +295,7 @@ public class Card : IDisposable {
             Size szCard = new Size(p_ptBottomRight.X - p_ptTopLeft.X, // W/L
                                    p_ptBottomRight.Y - p_ptTopLeft.Y);
             m_bLastReturnValue = CardsDLL.cdtDrawExt(m_hGraphicsDC, p_ptTopLeft.X, 
-                p_ptTopLeft.Y, szCard.Width, szCard.Height, (int) eRank * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
+                p_ptTopLeft.Y, szCard.Width, szCard.Height, ToLibraryIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
         }
     } // DrawExtrudedCard
 
@@ -378,8 +378,7 @@ public class Card : IDisposable {
             IntPtr bmOffScreenDC = IntPtr.Zero;
             try {
                 bmOffScreenDC = grOffScreenBitmap.GetHdc();
-                m_bLastReturnValue = CardsDLL.cdtDraw(bmOffScreenDC, p_ptTopLeft.X, p_ptTopLeft.Y, s_nMode == 0 ? p_nCardIndex :
-                    (int) RankFromCardIndex(p_nCardIndex) * 4 + (int) SuitFromCardIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
+                m_bLastReturnValue = CardsDLL.cdtDraw(bmOffScreenDC, p_ptTopLeft.X, p_ptTopLeft.Y, ToLibraryIndex(p_nCardIndex), /*cdtFaceUp*/0, BORDER_MASK);
             } finally {
                 if (bmOffScreenDC != IntPtr.Zero) {
                     grOffScreenBitmap.ReleaseHdc(bmOffScreenDC);
@@ -458,6 +457,14 @@ public class Card : IDisposable {
         } // switch MODE
         return nIndex;
     } // ToCardIndex
+
+    /// <summary>
+    /// The library reads every face index rank-collated (rank * 4 + suit), whatever the mode.
+    /// </summary>
+    private static int ToLibraryIndex(int p_nCardIndex) {
+        return s_nMode == 0 ? p_nCardIndex :
+            (int) RankFromCardIndex(p_nCardIndex) * 4 + (int) SuitFromCardIndex(p_nCardIndex);
+    } // ToLibraryIndex
 
     /// <summary>
     /// A card back's enum value is already its library index.
