@@ -514,7 +514,6 @@ namespace Golf9Card
 		/// <returns></returns>
 		public ArrayList GetMatchingPlays(int p_nCardToPlay)
 		{
-			Card.ToCardName(p_nCardToPlay);
 			CardRank rankToMatch = Card.RankFromCardIndex(p_nCardToPlay);
 			ArrayList lstMatchingMoves = new ArrayList();
 			for (int r = 0; r < 3; r++)
@@ -712,7 +711,6 @@ namespace Golf9Card
 					break;
 				  // column
 				  case 1:
-					nCol = nCol;
 					if (nCol == 1)
 					  ++nCol;
 					for (int r = 0; r < 3; r++)
@@ -749,7 +747,6 @@ namespace Golf9Card
 					break;
 				    // column
 				  case 1:
-					nCol = nCol;
 					for (int r = 0; r < 3; r++)
 					  FlipCard(r, nCol);
 					break;

@@ -19,12 +19,6 @@ namespace Golf9Card
 			m_nCol = p_nCol;
 			m_nCard = p_nCard;
 			m_bIsFaceUp = p_bFaceUpFlag;
-			string strCard = Card.ToCardName(m_nCard);
-			string strFaceUp = (m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-			if( true == this.IsWithinLayout )
-			{
-				string strLog = strFaceUp + strCard;
-			}
 		}
 
 		public int CardIndex
@@ -91,12 +85,6 @@ namespace Golf9Card
 			{
 				locNorth.m_nCard = p_nCardAr[locNorth.Row, locNorth.Col];
 				locNorth.m_bIsFaceUp = p_bFaceUpAr[locNorth.Row, locNorth.Col];
-				string strCard = Card.ToCardName(locNorth.m_nCard);
-				string strFaceUp = (locNorth.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locNorth.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			else
 			{
@@ -104,12 +92,6 @@ namespace Golf9Card
 				// CardRank.
 				locNorth.m_nCard = -1;
 				locNorth.m_bIsFaceUp = false;
-				string strCard = Card.ToCardName(locNorth.m_nCard);
-				string strFaceUp = (locNorth.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locNorth.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			return locNorth;
 		}
@@ -124,23 +106,11 @@ namespace Golf9Card
 			{
 				locSouth.m_nCard = p_nCardAr[locSouth.Row, locSouth.Col];
 				locSouth.m_bIsFaceUp = p_bFaceUpAr[locSouth.Row, locSouth.Col];
-				string strCard = Card.ToCardName(locSouth.m_nCard);
-				string strFaceUp = (locSouth.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locSouth.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			else
 			{
 				locSouth.m_nCard = -1;
 				locSouth.m_bIsFaceUp = false;
-				string strCard = Card.ToCardName(locSouth.m_nCard);
-				string strFaceUp = (locSouth.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locSouth.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			return locSouth;
 		}
@@ -155,23 +125,11 @@ namespace Golf9Card
 			{
 				locEast.m_nCard = p_nCardAr[locEast.Row, locEast.Col];
 				locEast.m_bIsFaceUp = p_bFaceUpAr[locEast.Row, locEast.Col];
-				string strCard = Card.ToCardName(locEast.m_nCard);
-				string strFaceUp = (locEast.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locEast.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			else
 			{
 				locEast.m_nCard = -1;
 				locEast.m_bIsFaceUp = false;
-				string strCard = Card.ToCardName(locEast.m_nCard);
-				string strFaceUp = (locEast.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locEast.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			return locEast;
 		}
@@ -186,23 +144,11 @@ namespace Golf9Card
 			{
 				locWest.m_nCard = p_nCardAr[locWest.Row, locWest.Col];
 				locWest.m_bIsFaceUp = p_bFaceUpAr[locWest.Row, locWest.Col];
-				string strCard = Card.ToCardName(locWest.m_nCard);
-				string strFaceUp = (locWest.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locWest.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			else
 			{
 				locWest.m_nCard = -1;
 				locWest.m_bIsFaceUp = false;
-				string strCard = Card.ToCardName(locWest.m_nCard);
-				string strFaceUp = (locWest.m_bIsFaceUp ? ", faceUp,   " : ", faceDown, ");
-				if( true == locWest.IsWithinLayout )
-				{
-					string strLog = strFaceUp + strCard;
-				}
 			}
 			return locWest;
 		}

@@ -65,7 +65,7 @@ namespace Golf9Card
 				else
 				{
 					rbNbrHands.Checked = true;
-					nudNbrHands.Value = (decimal)value;
+					nudNbrHands.Value = value;
 				}
 			}
 		}

@@ -1,5 +1,4 @@
 using System;
-using Golf9Card.Cards;
 
 namespace Golf9Card
 {
@@ -21,7 +20,6 @@ namespace Golf9Card
 			m_bIsFaceUp = p_bFlgFaceUp;
 			// Holds the card index passed in, and that index is what Layout.GetCardValue receives.
 			m_nRank = p_nCard;
-			string strCard = Card.ToCardName(m_nRank);
 		}
 
 		public bool IsFaceUp
@@ -49,8 +47,6 @@ namespace Golf9Card
 			set
 			{
 				m_nScore = value;
-				string strCard = Card.ToCardName(m_nRank);
-				string strLog = string.Format(", {0}", m_nScore);
 			}
 		}
 

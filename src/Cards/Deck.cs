@@ -42,7 +42,6 @@ namespace Golf9Card.Cards
 
         public Deck(int p_nNbrDecks, DeckType p_dtDeckType, DeckSize p_dsDeckSize, ArrayList p_lstCardBackSet)
         {
-            m_arrCardBackList = new ArrayList();
             m_arrCardBackList = p_lstCardBackSet;
             m_bIsShuffled = false;
             NumberOfDecks = p_nNbrDecks;
