@@ -24,7 +24,7 @@ namespace Golf9Card {
 		/// <summary>
 		///     Gets/Sets new card back user picks.
 		/// </summary>
-		private CardBack m_nNewBack;
+		private CardBack m_cbNewBack;
 
 		/// <summary>
 		///     Current Card Handle.
@@ -93,8 +93,8 @@ namespace Golf9Card {
 		///     Gets/Sets new card back user picks.
 		/// </summary>
 		public CardBack NewBack {
-			get { return m_nNewBack; }
-			set { m_nNewBack = value; }
+			get { return m_cbNewBack; }
+			set { m_cbNewBack = value; }
 		}
 
 		/// <summary>

@@ -2072,24 +2072,23 @@ namespace Golf9Card
 				int nHumanPts = m_gsGameScore.TotalScore(GameScore.PlayerId.PLAYER_1);
 				int nComputerPts = m_gsGameScore.TotalScore(GameScore.PlayerId.PLAYER_2);
 				// The player with fewer points is named first in the message. Example: human 30
-				// and computer 42 gives "Computer beats" the human "30 to 42"? No: human 30 and
-				// computer 42 gives the human named first, "30 to 42".
+				// and computer 42 gives the human named first, "30 to 42".
 				int nLowerPts = nHumanPts > nComputerPts ? nComputerPts : nHumanPts;
 				int nHigherPts = nHumanPts > nComputerPts ? nHumanPts : nComputerPts;
 
-				string strLoser = nHumanPts > nComputerPts ? "Computer" : NameOfOurHuman;
-				string strWinner = nHumanPts > nComputerPts ? NameOfOurHuman : "Computer";
+				string strWinner = nHumanPts > nComputerPts ? "Computer" : NameOfOurHuman;
+				string strLoser = nHumanPts > nComputerPts ? NameOfOurHuman : "Computer";
 
 				bool bTie = nHumanPts == nComputerPts;
 
 				if (bTie)
 				{
 					// On a tie both totals are equal, so nLowerPts is the shared total.
-					CurrGameStatusMsg =$"{strLoser} ties {strWinner} at {nLowerPts} all!";
+					CurrGameStatusMsg =$"{strWinner} ties {strLoser} at {nLowerPts} all!";
 				}
 				else
 				{
-					CurrGameStatusMsg = $"{strLoser} beats {strWinner} {nLowerPts} to {nHigherPts}";
+					CurrGameStatusMsg = $"{strWinner} beats {strLoser} {nLowerPts} to {nHigherPts}";
 				}
 			}
 		}

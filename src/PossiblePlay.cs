@@ -10,7 +10,7 @@ namespace Golf9Card
 		private readonly int m_nRow;
 		private readonly int m_nCol;
 		private readonly bool m_bIsFaceUp;
-		private readonly int m_nRank;
+		private readonly int m_nCard;
 		private int m_nScore;
 
 		public PossiblePlay(int p_nRow, int p_nCol, bool p_bFlgFaceUp, int p_nCard)
@@ -18,15 +18,14 @@ namespace Golf9Card
 			m_nRow = p_nRow;
 			m_nCol = p_nCol;
 			m_bIsFaceUp = p_bFlgFaceUp;
-			// Holds the card index passed in, and that index is what Layout.GetCardValue receives.
-			m_nRank = p_nCard;
+			m_nCard = p_nCard;
 		}
 
 		public bool IsFaceUp
 		{ get { return m_bIsFaceUp; } }
 
-		public int Rank
-		{ get { return m_nRank; } }
+		public int CardIndex
+		{ get { return m_nCard; } }
 
 		public int CardScore
 		{
@@ -37,7 +36,7 @@ namespace Golf9Card
 				{
 					return -1;
 				}
-				return Layout.GetCardValue(m_nRank);
+				return Layout.GetCardValue(m_nCard);
 			}
 		}
 

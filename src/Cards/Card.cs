@@ -520,9 +520,9 @@ public class Card : IDisposable {
             // the suit lookup.
             if (sRank == "Joker")
                 return sRank;
-            CardSuit eIndex = SuitFromCardIndex(p_nCardIndex);
+            CardSuit eSuit = SuitFromCardIndex(p_nCardIndex);
             string sSuit;
-            switch (eIndex) {
+            switch (eSuit) {
                 case CardSuit.Clubs:    sSuit = "Clubs";    break;
                 case CardSuit.Diamonds: sSuit = "Diamonds"; break;
                 case CardSuit.Hearts:   sSuit = "Hearts";   break;
