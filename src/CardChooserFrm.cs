@@ -147,16 +147,16 @@ namespace Golf9Card {
 				IsCanceled = false;
 				// Slots number 53 upward in row-major order, e.g. row 2, column 1 gives 53 + 8 + 1
 				// = 62; the switch below then remaps three of those slot numbers before the cast.
-				int nSel = 53 + nY*4 + nX;
+				int nSel = (int) CardBack.Crosshatch + nY*4 + nX;
 				switch (nSel) {
-					case 53:
-						nSel = 70;
+					case (int) CardBack.Crosshatch:
+						nSel = (int) CardBack.BicRed;
 						break;
-					case 54:
-						nSel = 69;
+					case (int) CardBack.Weave1:
+						nSel = (int) CardBack.BicBlue;
 						break;
-					case 66:
-						nSel = 54;
+					case (int) CardBack.Unused:
+						nSel = (int) CardBack.Weave1;
 						break;
 				}
 				NewBack = (CardBack) nSel;

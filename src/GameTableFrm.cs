@@ -1353,7 +1353,7 @@ namespace Golf9Card
 
 					// discard holds...?
 					int nTopStock = m_bdBoard.LookAtStockCard();
-					ptCoord.X = 5;
+					ptCoord.X = STOCK_OFFSET_X;
 					ptCoord.Y = STOCK_OFFSET_Y;
 					// -1 from LookAtStockCard means the stock is empty, and a white blank is drawn
 					// instead of a card back.
@@ -1366,7 +1366,7 @@ namespace Golf9Card
 						m_cdCardLibrary.DrawCardBack(ptCoord, m_oOptions.CardBack);
 					}
 					int nTopDiscard = m_bdBoard.LookAtDiscard();
-					ptCoord.X = 5;
+					ptCoord.X = DISCARD_OFFSET_X;
 					ptCoord.Y = DISCARD_OFFSET_Y;
 					// When the discard pile is empty, nothing is drawn there.
 					if (nTopDiscard != (-1))
@@ -1418,11 +1418,11 @@ namespace Golf9Card
 							ptCoord.Y = N_OFFSET_Y + (nRow * CARD_HEIGHT);
 
 							// someone home
-							if (nCardVal == -1)
+							if (nCardVal == Golf9Card.Layout.CARD_FACEDOWN)
 							{
 								m_cdCardLibrary.DrawCardBack(ptCoord, m_oOptions.CardBack);
 							}
-							else if (nCardVal != -2) // some kind of junk card in there!
+							else if (nCardVal != Golf9Card.Layout.CARD_NOT_PRESENT) // some kind of junk card in there!
 							{
 								m_cdCardLibrary.DrawCard(ptCoord, nCardVal);
 							}
@@ -1467,11 +1467,11 @@ namespace Golf9Card
 							ptCoord.Y = N_OFFSET_Y + (nRow * CARD_HEIGHT);
 
 							// who's home?
-							if (nCardVal == -1)
+							if (nCardVal == Golf9Card.Layout.CARD_FACEDOWN)
 							{
 								m_cdCardLibrary.DrawCardBack(ptCoord, m_oOptions.CardBack);
 							}
-							else if (nCardVal != -2)
+							else if (nCardVal != Golf9Card.Layout.CARD_NOT_PRESENT)
 							{
 								m_cdCardLibrary.DrawCard(ptCoord, nCardVal);
 							}

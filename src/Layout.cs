@@ -88,7 +88,7 @@ namespace Golf9Card
 				{
 					// The stock is topped up while it still holds at least nine cards, before the
 					// nine draws for this deal could exhaust it.
-					if (p_dkStockCards.NumberOfCards < 10)
+					if (p_dkStockCards.NumberOfCards < Board.RESHUFFLE_DISCARDS_LIMIT)
 					{
 						m_bdBoard.ReshuffleDiscardPileContents();
 					}
@@ -211,7 +211,7 @@ namespace Golf9Card
 			// IsCountable treat it as not present from here on.
 			m_nCardsAr[p_nRow, p_nCol] = CARD_NOT_PRESENT;
             p_nCardBack = m_nCardBacksAr[p_nRow, p_nCol];
-			m_nCardBacksAr[p_nRow, p_nCol] = -2;
+			m_nCardBacksAr[p_nRow, p_nCol] = CARD_NOT_PRESENT;
 			// Clearing the face-up flag keeps GetUpturnedCardCount from counting a slot that no
 			// longer holds a card.
 			m_bIsFaceUpAr[p_nRow, p_nCol] = false;			// No longer present...

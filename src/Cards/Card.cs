@@ -258,7 +258,7 @@ public class Card : IDisposable {
             }
         } else {
             // Mode 2 draws the face highlighted, as the summary describes.
-            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, p_nCardIndex, 2, BORDER_MASK);
+            m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, p_nCardIndex, (int) CardMode.Highlight, BORDER_MASK);
         }
     } // DrawHighlightedCard
 
@@ -271,7 +271,7 @@ public class Card : IDisposable {
     public void DrawEmptyCard(Point p_ptTopLeft, Color p_cColor) {
         EnsureDC();
         // Mode 3 draws a ghost outline tinted with the given color.
-        m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, 1, /*cdtGhost*/3, (uint) p_cColor.ToArgb());
+        m_bLastReturnValue = CardsDLL.cdtDraw(m_hGraphicsDC, p_ptTopLeft.X, p_ptTopLeft.Y, 1, (int) CardMode.Ghost, (uint) p_cColor.ToArgb());
     } // DrawEmptyCard
 
     /// <summary>
