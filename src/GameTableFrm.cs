@@ -2027,7 +2027,7 @@ namespace Golf9Card
 			// The scores are also refreshed here, so any call keeps the status bar in step with
 			// the board.
 			CardsInDiscardCt.Text = m_bdBoard.NbrCardsInDiscardPile.ToString();
-			CardsInStockCt.Text = m_bdBoard.GetNbrCardsInStockPile.ToString();
+			CardsInStockCt.Text = m_bdBoard.NbrCardsInStockPile.ToString();
 
 			// how are the players doing?
 			CurrHumanScore = m_bdBoard.HumanPoints;

@@ -328,7 +328,7 @@ namespace Golf9Card {
             }
         }
 
-        public int GetNbrCardsInStockPile {
+        public int NbrCardsInStockPile {
             get {           
                 if (m_dkStockPile == null)
                     return 0;

@@ -24,7 +24,7 @@ namespace Golf9Card
 
 		public Options()
 		{
-			InitializeComponent();
+			UpgradeSettings();
 
 			// One back entry is made for each deck, all set to the current CardBack, so the list
 			// length follows NbrDecks when the object is built.
@@ -35,7 +35,7 @@ namespace Golf9Card
 			}
 		}
 
-		private static void InitializeComponent()
+		private static void UpgradeSettings()
 		{
 			// This is required for upgrading using the new .NET framework settings
 			// migration versioning system.
@@ -88,7 +88,7 @@ namespace Golf9Card
 
 			// Reset restores the default UpgradeRequired value, so the upgrade check runs again
 			// before saving.
-			Options.InitializeComponent();
+			Options.UpgradeSettings();
 
 			this.Save();
 		}

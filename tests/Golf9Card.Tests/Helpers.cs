@@ -104,7 +104,7 @@ namespace Golf9Card.Tests
 		// Cards in the stock, the discard pile and both layouts, and any held in hand
 		public static int CardsInPlay(Board p_bd, int p_nInHand = 0)
 		{
-			int nCards = p_bd.GetNbrCardsInStockPile + p_bd.NbrCardsInDiscardPile + p_nInHand;
+			int nCards = p_bd.NbrCardsInStockPile + p_bd.NbrCardsInDiscardPile + p_nInHand;
 			for (int r = 0; r < 3; r++)
 				for (int c = 0; c < 3; c++)
 				{

@@ -88,7 +88,7 @@ namespace Golf9Card.Tests
 
 				Assert.Equal(2, nBacks);
 				Assert.Equal(5, Opt().NbrDecks);
-				Assert.Equal(5 * 54 - 19, Get<Board>(frm, "m_bdBoard").GetNbrCardsInStockPile);
+				Assert.Equal(5 * 54 - 19, Get<Board>(frm, "m_bdBoard").NbrCardsInStockPile);
 			}
 		}
 

@@ -18,12 +18,12 @@ namespace Golf9Card.Tests
 				opt.NbrDecks = 1;
 				Board bd = new Board(ref opt, frm);
 				bd.BeginNewGame();
-				Assert.Equal(54 - 19, bd.GetNbrCardsInStockPile);
+				Assert.Equal(54 - 19, bd.NbrCardsInStockPile);
 				Assert.Equal(54, CardsInPlay(bd));
 
 				opt.UseJokers = false;
 				bd.BeginNewGame();
-				Assert.Equal(52 - 19, bd.GetNbrCardsInStockPile);
+				Assert.Equal(52 - 19, bd.NbrCardsInStockPile);
 				Assert.Equal(1, bd.NbrCardsInDiscardPile);
 				Assert.Equal(0, bd.HumanUpturnedCardCount);
 			}
@@ -108,14 +108,14 @@ namespace Golf9Card.Tests
 				opt.UseJokers = false;
 				Board bd = new Board(ref opt, frm);
 				bd.BeginNewGame();
-				while (bd.GetNbrCardsInStockPile >= Board.RESHUFFLE_DISCARDS_LIMIT)
+				while (bd.NbrCardsInStockPile >= Board.RESHUFFLE_DISCARDS_LIMIT)
 					bd.ThrowDiscard(bd.TakeNextStockCard(out int nBack), nBack);
 				int nTop = bd.LookAtDiscard();
 
 				bd.TakeNextStockCard(out int nCardBack);
 
 				Assert.Equal(nTop, bd.LookAtDiscard());
-				Assert.True(bd.GetNbrCardsInStockPile > Board.RESHUFFLE_DISCARDS_LIMIT);
+				Assert.True(bd.NbrCardsInStockPile > Board.RESHUFFLE_DISCARDS_LIMIT);
 				Assert.Equal(52, CardsInPlay(bd, 1));
 				// no card lies in the stock and the discard pile twice
 				List<int> lstCards = new List<int>();

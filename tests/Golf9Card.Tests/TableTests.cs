@@ -99,7 +99,7 @@ namespace Golf9Card.Tests
 
 				ClickAt(frm, "panelPilesArea", 30, 60);
 				Assert.StartsWith("Playing ", frm.CurrGameStatusMsg);
-				Assert.Equal(142, bd.GetNbrCardsInStockPile);
+				Assert.Equal(142, bd.NbrCardsInStockPile);
 
 				// placed on a face-down card: choose which of the two to throw away
 				ClickCell(frm, 2, 2);
